@@ -57,6 +57,7 @@ namespace YoutubeGrabber
 			this.openLink.Name = "openLink";
 			this.openLink.TabStop = true;
 			this.openLink.VisitedLinkColor = System.Drawing.Color.White;
+			this.openLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.openLink_LinkClicked);
 			// 
 			// reasonsLink
 			// 

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using ClipExtractor.Business.Controls;
 using ClipExtractor.Business.Taf;
 using ErrorHandler;
 using RingtoneMaker;
@@ -70,6 +71,7 @@ namespace YoutubeGrabber
 		
 		void EmailVideoClickHandler(object sender, LinkLabelLinkClickedEventArgs e)
 		{
+			OpenMailClient(GetMailingString());
 		}
 		
 		/// <summary>

@@ -96,9 +96,9 @@ namespace RingtoneMaker
             // customButtonStop
             // 
             this.customButtonStop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.customButtonStop.ImageGray = global::rm_resources.stop_button_gray;
-            this.customButtonStop.ImageLight = global::rm_resources.stop_button_light;
-            this.customButtonStop.ImageNormal = global::rm_resources.stop_button_normal;
+            this.customButtonStop.ImageGray = global::RingtoneMaker.rm_resources.stop_button_gray;
+            this.customButtonStop.ImageLight = global::RingtoneMaker.rm_resources.stop_button_light;
+            this.customButtonStop.ImageNormal = global::RingtoneMaker.rm_resources.stop_button_normal;
             this.customButtonStop.Location = new System.Drawing.Point(64, 242);
             this.customButtonStop.Name = "customButtonStop";
             this.customButtonStop.Size = new System.Drawing.Size(41, 42);
@@ -154,9 +154,9 @@ namespace RingtoneMaker
             // customButtonSaveAs
             // 
             this.customButtonSaveAs.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.customButtonSaveAs.ImageGray = global::rm_resources.save_button_gray;
-            this.customButtonSaveAs.ImageLight = global::rm_resources.save_button_light;
-            this.customButtonSaveAs.ImageNormal = global::rm_resources.save_button_normal;
+            this.customButtonSaveAs.ImageGray = global::RingtoneMaker.rm_resources.save_button_gray;
+            this.customButtonSaveAs.ImageLight = global::RingtoneMaker.rm_resources.save_button_light;
+            this.customButtonSaveAs.ImageNormal = global::RingtoneMaker.rm_resources.save_button_normal;
             this.customButtonSaveAs.Location = new System.Drawing.Point(194, 401);
             this.customButtonSaveAs.Name = "customButtonSaveAs";
             this.customButtonSaveAs.Size = new System.Drawing.Size(81, 35);
@@ -168,9 +168,9 @@ namespace RingtoneMaker
             // customButtonOpen
             // 
             this.customButtonOpen.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.customButtonOpen.ImageGray = global::rm_resources.open_button_gray;
-            this.customButtonOpen.ImageLight = global::rm_resources.open_button_light;
-            this.customButtonOpen.ImageNormal = global::rm_resources.open_button_normal;
+            this.customButtonOpen.ImageGray = global::RingtoneMaker.rm_resources.open_button_gray;
+            this.customButtonOpen.ImageLight = global::RingtoneMaker.rm_resources.open_button_light;
+            this.customButtonOpen.ImageNormal = global::RingtoneMaker.rm_resources.open_button_normal;
             this.customButtonOpen.Location = new System.Drawing.Point(19, 403);
             this.customButtonOpen.Name = "customButtonOpen";
             this.customButtonOpen.Size = new System.Drawing.Size(81, 35);
@@ -200,9 +200,9 @@ namespace RingtoneMaker
             // customButtonPause
             // 
             this.customButtonPause.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.customButtonPause.ImageGray = global::rm_resources.pause_button_gray;
-            this.customButtonPause.ImageLight = global::rm_resources.pause_button_light;
-            this.customButtonPause.ImageNormal = global::rm_resources.pause_button_normal;
+            this.customButtonPause.ImageGray = global::RingtoneMaker.rm_resources.pause_button_gray;
+            this.customButtonPause.ImageLight = global::RingtoneMaker.rm_resources.pause_button_light;
+            this.customButtonPause.ImageNormal = global::RingtoneMaker.rm_resources.pause_button_normal;
             this.customButtonPause.Location = new System.Drawing.Point(191, 242);
             this.customButtonPause.Name = "customButtonPause";
             this.customButtonPause.Size = new System.Drawing.Size(41, 42);
@@ -214,9 +214,9 @@ namespace RingtoneMaker
             // customButtonPlay
             // 
             this.customButtonPlay.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.customButtonPlay.ImageGray = global::rm_resources.play_button_gray;
-            this.customButtonPlay.ImageLight = global::rm_resources.play_button_light;
-            this.customButtonPlay.ImageNormal = global::rm_resources.play_button_normal;
+            this.customButtonPlay.ImageGray = global::RingtoneMaker.rm_resources.play_button_gray;
+            this.customButtonPlay.ImageLight = global::RingtoneMaker.rm_resources.play_button_light;
+            this.customButtonPlay.ImageNormal = global::RingtoneMaker.rm_resources.play_button_normal;
             this.customButtonPlay.Location = new System.Drawing.Point(118, 229);
             this.customButtonPlay.Name = "customButtonPlay";
             this.customButtonPlay.Size = new System.Drawing.Size(64, 66);

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ultrapico.WaveControl;
 using RingtoneMaker.Tools;
 using RingtoneMaker.Managers;
 using RingtoneMaker.Data;
@@ -225,7 +224,7 @@ namespace RingtoneMaker.Forms
             // 
             // pictureBoxProgress
             // 
-            this.pictureBoxProgress.Image = global::rm_resources.progress_line;
+            this.pictureBoxProgress.Image = global::RingtoneMaker.rm_resources.progress_line;
             this.pictureBoxProgress.Location = new System.Drawing.Point(20, 40);
             this.pictureBoxProgress.Name = "pictureBoxProgress";
             this.pictureBoxProgress.Size = new System.Drawing.Size(247, 16);
@@ -274,7 +273,7 @@ namespace RingtoneMaker.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = global::rm_resources.background_small;
+            this.BackgroundImage = global::RingtoneMaker.rm_resources.background_small;
             this.ClientSize = new System.Drawing.Size(284, 95);
             this.Controls.Add(this.transparentLabel100);
             this.Controls.Add(this.transparentLabel0);

@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ultrapico.WaveControl;
 using RingtoneMaker.Managers;
 using RingtoneMaker.Tools;
 using RingtoneMaker.Data;
-using RingtoneMaker.Resources;
 
 namespace RingtoneMaker.Forms
 {
@@ -167,7 +165,7 @@ namespace RingtoneMaker.Forms
             // 
             // pictureBoxProgress
             // 
-            this.pictureBoxProgress.Image = global::rm_resources.progress_line;
+            this.pictureBoxProgress.Image = global::RingtoneMaker.rm_resources.progress_line;
             this.pictureBoxProgress.Location = new System.Drawing.Point(20, 40);
             this.pictureBoxProgress.Name = "pictureBoxProgress";
             this.pictureBoxProgress.Size = new System.Drawing.Size(247, 16);
@@ -216,7 +214,7 @@ namespace RingtoneMaker.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = global::rm_resources.background_small;
+            this.BackgroundImage = global::RingtoneMaker.rm_resources.background_small;
             this.ClientSize = new System.Drawing.Size(284, 95);
             this.Controls.Add(this.transparentLabel100);
             this.Controls.Add(this.transparentLabel0);

@@ -1,6 +1,5 @@
 using System;
 using RingtoneMaker.Data;
-using RingtoneMaker.Audio;
 
 namespace RingtoneMaker.Tools
 {
