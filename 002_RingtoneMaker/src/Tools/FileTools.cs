@@ -14,7 +14,7 @@ namespace RingtoneMaker.Tools
         }
 
         /// <summary>
-        /// Returns the folder of the executing assembly with a trailing backslash, e.g. "C:\App\"
+        /// Returns the folder of the executing assembly with a trailing separator, e.g. "C:\App\"
         /// for "C:\App\RingtoneMaker.exe".
         /// </summary>
         public static String GetApplicationFolder()
@@ -28,7 +28,7 @@ namespace RingtoneMaker.Tools
                 throw new InvalidOperationException();
             }
 
-            var lastSlashPos = fullPathToDll.LastIndexOf('\\');
+            var lastSlashPos = fullPathToDll.LastIndexOf(Path.DirectorySeparatorChar);
             if (lastSlashPos < 0)
             {
                 throw new InvalidOperationException();
