@@ -38,6 +38,13 @@ namespace ClipExtractor.Business.Controls
 			FormBorderStyle = FormBorderStyle.FixedSingle;
 			MaximizeBox = false;
 			StartPosition = FormStartPosition.CenterScreen;
+			// The screens are laid out for a default font that measures 6 by 13 pixels (the
+			// ringtone maker's AutoScaleDimensions). Mono's default font is larger and would scale
+			// that screen past the window; 7.5 pt of it measures 6 by 13.
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				Font = new Font(Font.FontFamily, 7.5f);
+			}
 		}
 
 		/// <summary>
