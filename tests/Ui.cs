@@ -33,6 +33,9 @@ namespace Tests
 			Control uiControl = null;
 			Thread thread = new Thread(delegate()
 			{
+				// Opening a page or file through the shell fails in a handler here (only the shell
+				// stand-in provides it); the tests check what came before, with no error dialog.
+				Application.ThreadException += delegate { };
 				uiControl = new Control();
 				uiControl.CreateControl();
 				ready.Set();
@@ -116,6 +119,33 @@ namespace Tests
 				}
 			};
 			timer.Start();
+		}
+
+		/// <summary>
+		/// Makes a media file with Debian's ffmpeg: a tone, with a test picture when video is true.
+		/// </summary>
+		public static string MakeMedia(string path, int seconds, bool video)
+		{
+			string input = string.Format("-f lavfi -i sine=frequency=440:duration={0}", seconds);
+			if (video)
+			{
+				input = string.Format("-f lavfi -i testsrc=duration={0}:size=320x240:rate=25 ", seconds) + input + " -pix_fmt yuv420p";
+			}
+			Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y " + input + " -ac 2 \"" + path + "\"") { UseShellExecute = false });
+			ffmpeg.WaitForExit();
+			Assert.Equal(0, ffmpeg.ExitCode);
+			return path;
+		}
+
+		/// <summary>
+		/// What ffprobe tells of a file: "duration=...", "codec_name=...", "width=..." lines.
+		/// </summary>
+		public static string Probe(string path)
+		{
+			Process ffprobe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration,format_name:stream=codec_name,width,height -of default=nw=1 \"" + path + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			string output = ffprobe.StandardOutput.ReadToEnd();
+			ffprobe.WaitForExit();
+			return output;
 		}
 
 		/// <summary>
