@@ -106,5 +106,28 @@ namespace Tests
 			}
 			Assert.False(ConverterRunning());
 		}
+
+		[Fact]
+		public void CompleteReportsMissingVideoMailsItAndStartsNewDownload()
+		{
+			Ui.Run(delegate
+			{
+				Start start = Ui.NewProgram("");
+				Complete complete = new Complete(Path.Combine(Folder, "gone.avi"), PageOf("gone"));
+				FormsContainer.Instance.Add("complete", complete);
+				string message = null;
+				Ui.OnDialog(delegate(Form box) { message = Ui.MessageText(box); box.Close(); return true; });
+				Ui.Click(Ui.Get<LinkLabel>(complete, "openLink"));
+				Assert.Equal("Video file doesn't exist", message);
+
+				// The mail link goes to the shell, which only the shell stand-in provides.
+				Exception mail = Record.Exception(() => Ui.Click(Ui.Get<LinkLabel>(complete, "linkLabelEmailVideo")));
+				Assert.IsType<System.ComponentModel.Win32Exception>(mail.InnerException);
+
+				Ui.Call(complete, "startNewPicture_Click", complete, EventArgs.Empty);
+				Assert.True(start.Visible);
+				Assert.True(complete.IsDisposed);
+			});
+		}
 	}
 }

@@ -1,12 +1,15 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ClipExtractor.Business.Controls;
 using NAudio.Wave;
 using RingtoneMaker;
 using RingtoneMaker.Controls;
 using RingtoneMaker.Data;
+using RingtoneMaker.Forms;
 using RingtoneMaker.Managers;
 using Xunit;
 using YoutubeGrabber;
@@ -136,7 +139,7 @@ namespace Tests
 				{
 					string clip = Path.Combine(Folder, "song_ringtone." + extension);
 					File.Delete(clip);
-						Ui.Get<SaveFileDialog>(rm, "saveFileDialog").FileName = clip;
+					Ui.Get<SaveFileDialog>(rm, "saveFileDialog").FileName = clip;
 					Ui.Call(rm, "SaveFileDialogFileOk");
 					// The saved clip is then opened through the shell, which only the shell
 					// stand-in provides.
@@ -146,6 +149,39 @@ namespace Tests
 					Assert.Contains(extension == "m4r" ? "codec_name=aac" : extension == "mp3" ? "codec_name=mp3" : "codec_name=pcm_s16le", probe);
 				}
 			});
+		}
+
+		[Fact]
+		public void ModalFormsOpenAndSaveThroughDialogs()
+		{
+			// As if the program's config said modalForms=true: Mono's configuration system
+			// reads its appSettings from the configuration it holds.
+			object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			KeyValueConfigurationCollection settings = Ui.Get<Configuration>(system, "cfg").AppSettings.Settings;
+			settings.Add("modalForms", "true");
+			try
+			{
+				Ui.Run(delegate
+				{
+					RingtoneMakerControl rm = MakeRingtone(Ui.MakeMedia(Path.Combine(Folder, "modal.mp3"), 6, false));
+					Assert.Equal(6, Ui.Get<CustomProgressBar>(rm, "customProgressBarPosition").MaxPosition);
+
+					// The saved clip is then opened through the shell; its failure here is shown.
+					bool shown = false;
+					Ui.OnDialog(delegate(Form box) { shown = !(box is SaveMediaForm); if (shown) box.Close(); return shown; });
+					string clip = Path.Combine(Folder, "modal_ringtone.wav");
+					File.Delete(clip);
+					Ui.Get<CustomTimePicker>(rm, "customTimePickerEnd").SecondsValue = 4;
+					Ui.Get<SaveFileDialog>(rm, "saveFileDialog").FileName = clip;
+					Ui.Call(rm, "SaveFileDialogFileOk");
+					Assert.True(shown);
+					Assert.Contains("duration=4.0", Ui.Probe(clip));
+				});
+			}
+			finally
+			{
+				settings.Remove("modalForms");
+			}
 		}
 
 		[Fact]
