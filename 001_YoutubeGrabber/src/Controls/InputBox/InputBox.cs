@@ -44,7 +44,7 @@ namespace ClipExtractor.Business.Controls.InputBox
 			ClientSize = new Size(300, 110);
 
 			labelPrompt.Text = prompt;
-			labelPrompt.SetBounds(10, 10, 280, 18);
+			labelPrompt.SetBounds(10, 3, 280, 28);
 			textBoxText.Name = "textBoxText";
 			textBoxText.Text = defaultText;
 			textBoxText.SetBounds(10, 32, 280, 20);
