@@ -1,5 +1,4 @@
-using System.Configuration;
-using System.Diagnostics;
+using ClipExtractor.Business.Tools;
 
 namespace ClipExtractor.Business.Taf
 {
@@ -10,11 +9,7 @@ namespace ClipExtractor.Business.Taf
 	{
 		public void OpenTafLink()
 		{
-			string link = ConfigurationManager.AppSettings["tafLink"];
-			if (!string.IsNullOrEmpty(link))
-			{
-				Process.Start(link);
-			}
+			LinksMaster.OpenLink("tafLink");
 		}
 	}
 }

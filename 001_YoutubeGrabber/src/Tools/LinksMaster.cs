@@ -16,7 +16,15 @@ namespace ClipExtractor.Business.Tools
 
 		public static void OpenLink(LinkTypes linkType)
 		{
-			string link = ConfigurationManager.AppSettings[linkType == LinkTypes.Formats ? "formatsLink" : "supportedSitesLink"];
+			OpenLink(linkType == LinkTypes.Formats ? "formatsLink" : "supportedSitesLink");
+		}
+
+		/// <summary>
+		/// Opens the page under that key of the config; a missing or empty entry opens nothing.
+		/// </summary>
+		internal static void OpenLink(string key)
+		{
+			string link = ConfigurationManager.AppSettings[key];
 			if (!string.IsNullOrEmpty(link))
 			{
 				Process.Start(link);
