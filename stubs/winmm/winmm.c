@@ -3,7 +3,9 @@
  * libwinmm.so beside NAudio.dll. It plays nothing. Each buffer written is held, on the device's own
  * thread, for the time it would sound (its length / the format's average bytes per second); then
  * its header is marked done and the callback gets WOM_DONE, so NAudio refills it and the stream's
- * position runs in real time. Only CALLBACK_FUNCTION is supported.
+ * position runs in real time. Only CALLBACK_FUNCTION is supported. A closed device stays allocated,
+ * and every later call with its handle returns MMSYSERR_INVALHANDLE, as NAudio's finalizers may
+ * still call after the close.
  */
 #include <pthread.h>
 #include <stdint.h>
@@ -15,6 +17,7 @@
 #define WHDR_INQUEUE 0x10
 #define WOM_DONE 0x3BD
 #define MMSYSERR_NOERROR 0
+#define MMSYSERR_INVALHANDLE 5
 #define MMSYSERR_INVALPARAM 11
 #define MAX_QUEUED 64
 
@@ -117,15 +120,29 @@ uint32_t waveOutOpen(Device **handle, uintptr_t device_id, const WAVEFORMATEX *f
 	return MMSYSERR_NOERROR;
 }
 
+/* Takes the device's lock; returns 0 when the device is open, else MMSYSERR_INVALHANDLE unlocked. */
+static uint32_t lock_open(Device *d)
+{
+	pthread_mutex_lock(&d->lock);
+	if (!d->closing)
+		return MMSYSERR_NOERROR;
+	pthread_mutex_unlock(&d->lock);
+	return MMSYSERR_INVALHANDLE;
+}
+
 uint32_t waveOutPrepareHeader(Device *d, WAVEHDR *header, uint32_t size)
 {
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	header->dwFlags = (header->dwFlags | WHDR_PREPARED) & ~WHDR_DONE;
+	pthread_mutex_unlock(&d->lock);
 	return MMSYSERR_NOERROR;
 }
 
 uint32_t waveOutUnprepareHeader(Device *d, WAVEHDR *header, uint32_t size)
 {
-	pthread_mutex_lock(&d->lock);
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	while (d->in_callback == header)
 		pthread_cond_wait(&d->changed, &d->lock);
 	header->dwFlags &= ~WHDR_PREPARED;
@@ -135,7 +152,8 @@ uint32_t waveOutUnprepareHeader(Device *d, WAVEHDR *header, uint32_t size)
 
 uint32_t waveOutWrite(Device *d, WAVEHDR *header, uint32_t size)
 {
-	pthread_mutex_lock(&d->lock);
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	if (d->count == MAX_QUEUED) {
 		pthread_mutex_unlock(&d->lock);
 		return MMSYSERR_INVALPARAM;
@@ -150,7 +168,8 @@ uint32_t waveOutWrite(Device *d, WAVEHDR *header, uint32_t size)
 
 uint32_t waveOutPause(Device *d)
 {
-	pthread_mutex_lock(&d->lock);
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	d->paused = 1;
 	pthread_cond_broadcast(&d->changed);
 	pthread_mutex_unlock(&d->lock);
@@ -159,7 +178,8 @@ uint32_t waveOutPause(Device *d)
 
 uint32_t waveOutRestart(Device *d)
 {
-	pthread_mutex_lock(&d->lock);
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	d->paused = 0;
 	pthread_cond_broadcast(&d->changed);
 	pthread_mutex_unlock(&d->lock);
@@ -170,7 +190,8 @@ uint32_t waveOutRestart(Device *d)
 uint32_t waveOutReset(Device *d)
 {
 	WAVEHDR *returned[MAX_QUEUED];
-	pthread_mutex_lock(&d->lock);
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	int count = d->count;
 	for (int i = 0; i < count; i++) {
 		returned[i] = d->queue[(d->head + i) % MAX_QUEUED];
@@ -188,13 +209,11 @@ uint32_t waveOutReset(Device *d)
 
 uint32_t waveOutClose(Device *d)
 {
-	pthread_mutex_lock(&d->lock);
+	if (lock_open(d))
+		return MMSYSERR_INVALHANDLE;
 	d->closing = 1;
 	pthread_cond_broadcast(&d->changed);
 	pthread_mutex_unlock(&d->lock);
 	pthread_join(d->thread, NULL);
-	pthread_mutex_destroy(&d->lock);
-	pthread_cond_destroy(&d->changed);
-	free(d);
 	return MMSYSERR_NOERROR;
 }
