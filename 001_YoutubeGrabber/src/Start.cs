@@ -365,13 +365,9 @@ namespace YoutubeGrabber
 
 		void TutorialClickHandler(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			string link = ConfigurationManager.AppSettings["tutorialLink"];
 			// The tutorial entry is optional in the config. If it is missing or empty, the click
 			// does nothing.
-			if (!string.IsNullOrEmpty(link))
-			{
-				Process.Start(link);
-			}			
+			LinksMaster.OpenLink("tutorialLink");
 		}
 
 		void UpdatesFoundHandler(object sender, EventArgs e)

@@ -166,24 +166,24 @@ uint32_t waveOutWrite(Device *d, WAVEHDR *header, uint32_t size)
 	return MMSYSERR_NOERROR;
 }
 
-uint32_t waveOutPause(Device *d)
+static uint32_t set_paused(Device *d, int paused)
 {
 	if (lock_open(d))
 		return MMSYSERR_INVALHANDLE;
-	d->paused = 1;
+	d->paused = paused;
 	pthread_cond_broadcast(&d->changed);
 	pthread_mutex_unlock(&d->lock);
 	return MMSYSERR_NOERROR;
 }
 
+uint32_t waveOutPause(Device *d)
+{
+	return set_paused(d, 1);
+}
+
 uint32_t waveOutRestart(Device *d)
 {
-	if (lock_open(d))
-		return MMSYSERR_INVALHANDLE;
-	d->paused = 0;
-	pthread_cond_broadcast(&d->changed);
-	pthread_mutex_unlock(&d->lock);
-	return MMSYSERR_NOERROR;
+	return set_paused(d, 0);
 }
 
 /* Hands every queued buffer back done, on the caller's thread, without waiting for the device's. */
