@@ -148,6 +148,14 @@ namespace Tests
 					Assert.Contains("duration=7.0", probe);
 					Assert.Contains(extension == "m4r" ? "codec_name=aac" : extension == "mp3" ? "codec_name=mp3" : "codec_name=pcm_s16le", probe);
 				}
+
+				// A failed save reports its error and takes its overlay away.
+				string message = null;
+				Ui.OnDialog(delegate(Form box) { message = Ui.MessageText(box); box.Close(); return true; });
+				Ui.Get<SaveFileDialog>(rm, "saveFileDialog").FileName = Path.Combine(Folder, "song_ringtone.xyz");
+				Ui.Call(rm, "SaveFileDialogFileOk");
+				Ui.WaitFor(() => message != null && !rm.Controls.OfType<SaveMediaControl>().Any(), 30);
+				Assert.StartsWith("Unknown format", message);
 			});
 		}
 
@@ -196,6 +204,13 @@ namespace Tests
 				MakeRingtoneFromBroken(broken);
 				Ui.WaitFor(() => message != null, 20);
 				Assert.Equal("Unknown format: " + broken, message);
+
+				// A video without sound has no audio line: the converter ends with no result.
+				message = null;
+				Ui.OnDialog(delegate(Form box) { message = Ui.MessageText(box); box.Close(); return true; });
+				MakeRingtoneFromBroken(Ui.MakeMedia(Path.Combine(Folder, "silent.avi"), 3, true, false));
+				Ui.WaitFor(() => message != null, 20);
+				Assert.Equal("Unknown error", message);
 
 				message = null;
 				Ui.OnDialog(delegate(Form box) { message = Ui.MessageText(box); box.Close(); return true; });

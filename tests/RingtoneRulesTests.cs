@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+using RingtoneMaker.Controls;
 using RingtoneMaker.Data;
 using RingtoneMaker.Tools;
 using Xunit;
@@ -30,7 +32,7 @@ namespace Tests
 			Assert.Equal(0, ConvertationTools.CalculateAudioBitrate(mp3, "wav"));
 			Assert.Equal(256, ConvertationTools.CalculateAudioBitrate(mp3, "mp3"));
 			Assert.Equal(64, ConvertationTools.CorrectMp3Bitrate(64));
-			Assert.Equal(512, ConvertationTools.CorrectMp3Bitrate(300));
+			Assert.Equal(320, ConvertationTools.CorrectMp3Bitrate(300));
 			Assert.Equal(128, ConvertationTools.CalculateAudioBitrate(aac, "mp3"));
 			Assert.Equal(128, ConvertationTools.CalculateAudioBitrate(pcm, "m4r"));
 		}
@@ -66,6 +68,19 @@ namespace Tests
 			Assert.Equal(200, CalculationTools.CalculateScreenPositionByValue(45, 40, 5, 200));
 			Assert.Equal(100, CalculationTools.CalculateScreenPositionByValue(20, 40, 0, 200));
 			Assert.Equal(0, CalculationTools.CalculateScreenPositionByValue(20, 0, 0, 200));
+
+			// A handle dragged 100 of 200 pixels on a picker of 10..50 stands at 30.
+			Ui.Run(delegate
+			{
+				StartEndPicker picker = new StartEndPicker { MinValue = 10, MaxValue = 50, ScreenLength = 200 };
+				picker.EndValue = 50;
+				picker.StartValue = 10;
+				MoveableControl handle = picker.StartSelector;
+				Ui.Call(handle, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				handle.Capture = true;
+				Ui.Call(handle, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 0, 0));
+				Assert.Equal(30, picker.StartValue);
+			});
 		}
 	}
 }

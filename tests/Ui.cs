@@ -122,16 +122,17 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Makes a media file with Debian's ffmpeg: a tone, with a test picture when video is true.
+		/// Makes a media file with Debian's ffmpeg: a tone, with a test picture when video is true,
+		/// and without the tone when sound is false.
 		/// </summary>
-		public static string MakeMedia(string path, int seconds, bool video)
+		public static string MakeMedia(string path, int seconds, bool video, bool sound = true)
 		{
 			string input = string.Format("-f lavfi -i sine=frequency=440:duration={0}", seconds);
 			if (video)
 			{
 				input = string.Format("-f lavfi -i testsrc=duration={0}:size=320x240:rate=25 ", seconds) + input + " -pix_fmt yuv420p";
 			}
-			Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y " + input + " -ac 2 \"" + path + "\"") { UseShellExecute = false });
+			Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y " + input + (sound ? "" : " -an") + " -ac 2 \"" + path + "\"") { UseShellExecute = false });
 			ffmpeg.WaitForExit();
 			Assert.Equal(0, ffmpeg.ExitCode);
 			return path;

@@ -170,8 +170,7 @@ namespace YoutubeGrabber
 				return;
 			}
 			DeleteDownloadedFile();
-			// The converter also reports success when it ends without its closing summary, so the
-			// output itself is checked.
+			// The output itself is checked too: a missing or empty file is a failed conversion.
 			if (!success || !File.Exists(outputFile) || new FileInfo(outputFile).Length == 0)
 			{
 				Fail(result as string ?? "", ResourceDispatcher.Current.GetResourceValue("ConversionFailed") + " " + (result as string ?? ""));

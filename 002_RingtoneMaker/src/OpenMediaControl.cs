@@ -125,8 +125,8 @@ namespace RingtoneMaker {
                 this.BeginInvoke(new TaskCompleateDelegate(ffmpegManagerConvert_AsyncTaskCompleate), new object[] { sender, success, result });
             } else {
                 if(!success) { 
-                    // A failure result is always a string on this path. A success result may be
-                    // args or a string and is not read.
+                    // A failure result is always a string on this path. A success result is
+                    // the summary's args and is not read.
                     ProcessError((string)result);
                 } else {
                     DialogResult = DialogResult.OK;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing.Text;
+using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Configuration;
 using NAudio.Wave;
@@ -35,6 +36,9 @@ namespace RingtoneMaker
 
 
         private PrivateFontCollection privateFontCollection;
+        // The collection reads the font bytes whenever a label is drawn, so they stay pinned for
+        // the program's life, shared by every control.
+        private static readonly GCHandle fontData = GCHandle.Alloc(rm_resources.DS_Digital, GCHandleType.Pinned);
         private int demoLimit;
         private FloatTimer demoLimitTimer;
 
@@ -48,9 +52,9 @@ namespace RingtoneMaker
 
         ~RingtoneMakerControl()
         {
-            // The finalizer performs the same cleanup as form closing: it stops and releases the
-            // audio and deletes the temp wave file.
-            MainForm_FormClosing(this, new FormClosingEventArgs(CloseReason.None, false)); 
+            // The finalizer only deletes the temp wave file. The audio device and streams may be
+            // finalized already, and release themselves.
+            DoCloseFile(openedFile);
         }
 
         public RingtoneMakerControl()
@@ -58,7 +62,7 @@ namespace RingtoneMaker
         {
         }
 
-        public unsafe RingtoneMakerControl(int demoLimit)
+        public RingtoneMakerControl(int demoLimit)
         {
             // It subscribes before InitializeComponent so the handler is attached whenever the
             // control gets a parent. Each parent change that has a form adds another FormClosing
@@ -71,12 +75,8 @@ namespace RingtoneMaker
             demoLimitTimer.Tick += demoLimitTimer_Tick;
 
             privateFontCollection = new PrivateFontCollection();
-            // The font bytes are pinned only for the AddMemoryFont call. All three labels use the
-            // first family of that collection.
-            fixed (byte* pFontData = rm_resources.DS_Digital)
-            {
-                privateFontCollection.AddMemoryFont((IntPtr)pFontData, rm_resources.DS_Digital.Length);
-            } 
+            // All three labels use the first family of that collection.
+            privateFontCollection.AddMemoryFont(fontData.AddrOfPinnedObject(), ((byte[])fontData.Target).Length);
             labelTotalTime.Font = new Font(
                 privateFontCollection.Families[0], labelTotalTime.Font.Size);
             labelCurrentTime.Font = new Font(
@@ -443,6 +443,7 @@ namespace RingtoneMaker
                 {
 
                     openMediaForm.Parent = null;
+                    openMediaForm.Dispose();
                     if (openMediaForm.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
                         MediaFileInfo oldfile = openedFile;
@@ -479,6 +480,7 @@ namespace RingtoneMaker
                     InitWaveOut();
                     DoCloseFile(oldfile);
                 }
+                openMediaForm.Dispose();
             }
         }
 
@@ -526,9 +528,10 @@ namespace RingtoneMaker
                 saveMediaForm.BringToFront();
                 saveMediaForm.DialogFinished += delegate(object sender, EventArgs args)
                 {
+                    saveMediaForm.Parent = null;
+                    saveMediaForm.Dispose();
                     if (saveMediaForm.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
-                        saveMediaForm.Parent = null;
                         Process.Start(saveFileDialog.FileName);
                     }
                 };
@@ -559,6 +562,7 @@ namespace RingtoneMaker
                     {
                         Process.Start(saveFileDialog.FileName);
                     }
+                    saveMediaForm.Dispose();
                 }
                 catch (Exception ex)
                 {

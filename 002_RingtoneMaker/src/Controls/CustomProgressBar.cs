@@ -394,7 +394,7 @@ namespace RingtoneMaker.Controls
 
             using (Pen pen = new Pen(borderColor))
             {
-                g.DrawRectangle(pen, startSelectorX, 0, width, 8);
+                g.DrawRectangle(pen, startSelectorX, 0, width, 7);
             }
 
             // The gradient runs from y 1 to y 8, top to bottom, matching the 8-pixel line height.
@@ -402,7 +402,7 @@ namespace RingtoneMaker.Controls
                new Point(1, 1), new Point(1, 8), fillColor1, fillColor2))
             {
                 // Filled one pixel inside the border on every side so the border stays visible.
-                g.FillRectangle(borderGradientBrush, startSelectorX + 1, 1, width - 1, 7);
+                g.FillRectangle(borderGradientBrush, startSelectorX + 1, 1, width - 1, 6);
             }
 
             #endregion

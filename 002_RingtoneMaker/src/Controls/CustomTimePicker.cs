@@ -48,7 +48,7 @@ namespace RingtoneMaker.Controls
 
     private string[] GenerateTimeStrings(TimeSpan time)
     {
-      return new string[3] { string.Format("{0:00}", time.Hours), 
+      return new string[3] { string.Format("{0:00}", (int)time.TotalHours), 
         string.Format("{0:00}", time.Minutes), string.Format("{0:00}", time.Seconds) };
     }
 
@@ -136,12 +136,12 @@ namespace RingtoneMaker.Controls
       if (sDigit == DigitType.Seconds)
       {
         if (targetDigitValue < 0 || targetDigitValue > 59) return null;
-        targetTime = new TimeSpan(seconds.Hours, seconds.Minutes, targetDigitValue);
+        targetTime = new TimeSpan((int)seconds.TotalHours, seconds.Minutes, targetDigitValue);
       }
       if (sDigit == DigitType.Minutes)
       {
         if (targetDigitValue < 0 || targetDigitValue > 59) return null;
-        targetTime = new TimeSpan(seconds.Hours, targetDigitValue, seconds.Seconds);
+        targetTime = new TimeSpan((int)seconds.TotalHours, targetDigitValue, seconds.Seconds);
       }
       if (sDigit == DigitType.Hours)
       {

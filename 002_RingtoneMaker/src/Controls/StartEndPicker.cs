@@ -174,14 +174,14 @@ namespace RingtoneMaker.Controls
       // Writes the field directly, bypassing the EndValue checks and relocation, since the handle
       // is already where the user dragged it. The limits are refreshed first so the start handle's
       // travel follows the new end position.
-      endValue = CalculationTools.CalculateValueByScreenPosition(0, screenLength, x, MetaLength);
+      endValue = minValue + CalculationTools.CalculateValueByScreenPosition(0, screenLength, x, MetaLength);
       if (endValueChanged != null) endValueChanged(this, endValue);
     }
 
     private void StartSelectorControlMoved(int x, int y)
     {
       RefreshMoveRectangles(maxValue);
-      startValue = CalculationTools.CalculateValueByScreenPosition(0, screenLength, x, MetaLength);
+      startValue = minValue + CalculationTools.CalculateValueByScreenPosition(0, screenLength, x, MetaLength);
       if (startValueChanged != null) startValueChanged(this, startValue);
     }
 

@@ -183,9 +183,8 @@ namespace RingtoneMaker.Managers {
                 if((messageType == FFMpegShell.FFMpegShellMessageType.NullMessage)) {
                     FFMpegShell.CancelAsync();
                     if(AsyncTaskCompleate != null) {
-                        // This reports success with a string result. The convert completion
-                        // handler then treats it as OK.
-                        AsyncTaskCompleate(this, true, "Unknown error");
+                        // The output ended before the task's own result, so the task failed.
+                        AsyncTaskCompleate(this, false, "Unknown error");
                         running = false;
                         currentMode = CurrentMode.Undefined;
                         return;

@@ -37,14 +37,15 @@ namespace RingtoneMaker.Tools
         }
 
         /// <summary>
-        /// Rounds up to the next of 64, 128, 256 or 512; e.g. 160 gives 256, and 300 gives 512.
+        /// Rounds up to the next of 64, 128 or 256, or else gives 320, the MP3 maximum; e.g. 160
+        /// gives 256, and 300 gives 320.
         /// </summary>
         public static int CorrectMp3Bitrate(int targetBitrate)
         {
             if (targetBitrate <= 64) return 64;
             if (targetBitrate <= 128) return 128;
             if (targetBitrate <= 256) return 256;
-            return 512;
+            return 320;
         }
     }
 }
