@@ -62,6 +62,7 @@ namespace YoutubeGrabber
 				p.StartInfo.FileName = wmpPath;
 				p.StartInfo.Arguments = "\"" + outputFile + "\"";
 				p.Start();
+				p.Dispose();
 				
 				return true;
 			}
@@ -92,7 +93,7 @@ namespace YoutubeGrabber
 			StringBuilder sb = new StringBuilder();
 			
 			sb.Append("mailto:");
-			sb.Append("&subject=Get your FREE copy of " + ConfigurationManager.AppSettings["appName"] + " today at ");
+			sb.Append("?subject=Get your FREE copy of " + ConfigurationManager.AppSettings["appName"] + " today at ");
 			sb.Append("&body=Install ClipExtractor and http://www.video-tool.example");
 			
 			return sb.ToString();
@@ -116,6 +117,7 @@ namespace YoutubeGrabber
 						Process p = new Process();
 						p.StartInfo.FileName = outputFile;
 						p.Start();
+						p.Dispose();
 					}
 					catch
 					{

@@ -10,6 +10,10 @@ namespace YoutubeGrabber
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				ClipExtractor.Business.Controls.FormsContainer.Instance.UpdatesFound -= new System.EventHandler(UpdatesFoundHandler);
+			}
 			base.Dispose(disposing);
 		}
 

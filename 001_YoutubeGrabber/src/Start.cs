@@ -71,7 +71,6 @@ namespace YoutubeGrabber
 		/// </summary>
 		public Start():this("")
 		{
-			FormsContainer.Instance.UpdatesFound += new EventHandler(UpdatesFoundHandler);
 		}
 
 		void FormatChangedHandler(object sender, EventArgs e)
@@ -124,6 +123,7 @@ namespace YoutubeGrabber
 				GMessageBox.ShowExclamation(ex.Message);
 				SetFilePathInTextBox();				
 			}			
+			fbDialog.Dispose();
 		}
 
 		private void Start_Load(object sender, EventArgs e)
